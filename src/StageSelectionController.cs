@@ -2,7 +2,6 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 using GoogleMobileAds;
 using System.Security.Cryptography;
-using SampleClassLibrary;
 using RestSharp;
 
 
