@@ -39,6 +39,7 @@ public static class Program
 		sound.btnClick = new AudioClip { name = "btnClick" };
 		sound.gameOverClick = new AudioClip { name = "gameOver" };
 		sound.gameCompleteClick = new AudioClip { name = "gameComplete" };
+		new GameObject("GoogleMobileAdsObj").AddComponent<GoogleMobileAdsObj>();
 		Application.LoadLevel("MainMenu");
 		Run(1, null);
 	}
