@@ -33,7 +33,7 @@ public class GameCompleted : MonoBehaviour
 				score = temp;
 			}
 		}
-
+		check_for_distance_ach();
 	}
 	
 	public void BtnPressed_Next()

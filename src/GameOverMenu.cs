@@ -26,6 +26,8 @@ public class GameOverMenu : MonoBehaviour
 			highScore = score;
 			PlayerPrefs.SetInt("highscorePos1",highScore);
 		}
+		lblScore.text = score+"";
+		lblHighScore.text = highScore+"";
 
 		GameObject.Find("SoundManager").SendMessage("GameOver_Clip",SendMessageOptions.DontRequireReceiver);
 

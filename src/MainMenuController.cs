@@ -29,8 +29,8 @@ public class MainMenuController : MonoBehaviour
 
 	void Update ()
 	{
-		// Escape on Android is the back button. The checks run in sequence without else, so a flag
-		// set by one branch could also trigger a later branch in the same press.
+		// Escape on Android is the back button. The checks run in sequence without else, so the
+		// branch that sets isExitMenu returns at once, and one press takes one step.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 
@@ -39,6 +39,7 @@ public class MainMenuController : MonoBehaviour
 			if(isMainMenu)
 			{
 				isMainMenu = false;
+				isExitMenu = true;
 				GameObject.Find("SoundManager").SendMessage("BtnPress_Sound",SendMessageOptions.DontRequireReceiver);
 				menu_MainMenu.SetActive(false);
 				menu_Quit.SetActive(true);
@@ -47,11 +48,12 @@ public class MainMenuController : MonoBehaviour
 					GameObject.Find("GoogleMobileAdsObj").SendMessage("ShowInterstitial");
 					Debug.Log("Ads Obj Found !");
 				}
-				
+				return;
 			}
 			if(isSettingMenu)
 			{
 				isSettingMenu = false;
+				isMainMenu = true;
 				GameObject.Find("SoundManager").SendMessage("BtnPress_Sound",SendMessageOptions.DontRequireReceiver);
 				menu_MainMenu.SetActive(true);
 				menu_settings.SetActive(false);
@@ -59,6 +61,7 @@ public class MainMenuController : MonoBehaviour
 			if(isHighScoreMennu)
 			{
 				isHighScoreMennu = false;
+				isMainMenu = true;
 				GameObject.Find("SoundManager").SendMessage("BtnPress_Sound",SendMessageOptions.DontRequireReceiver);
 				menu_MainMenu.SetActive(true);
 				menu_highScore.SetActive(false);
@@ -67,6 +70,7 @@ public class MainMenuController : MonoBehaviour
 			if(isLevelSelection)
 			{
 				isLevelSelection = false;
+				isMainMenu = true;
 				GameObject.Find("SoundManager").SendMessage("BtnPress_Sound",SendMessageOptions.DontRequireReceiver);
 				menu_MainMenu.SetActive(true);
 				menu_levelSelection.SetActive(false);
@@ -90,6 +94,7 @@ public class MainMenuController : MonoBehaviour
 	public void BtnPressed_Start()
 	{
 		isLevelSelection = true;
+		isMainMenu = false;
 		GameObject.Find("SoundManager").SendMessage("BtnPress_Sound",SendMessageOptions.DontRequireReceiver);
 		menu_MainMenu.SetActive(false);
 		menu_levelSelection.SetActive(true);

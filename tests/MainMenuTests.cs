@@ -118,4 +118,18 @@ public class MainMenuTests : Player
 		Assert.Contains("Sound: gameOver", printed.ToString());
 		Assert.True(GameObject.Find("SoundManager"));
 	}
+
+	[Fact]
+	public void BackTakesOneStepFromEachPanelAndQuitsFromTheQuitPanel()
+	{
+		foreach (var panel in new[] { "Settings", "HighScores", "Play" })
+		{
+			Assert.Contains("== MainMenu ==", Do("click " + panel, "back"));
+			Assert.Contains("== QuitPanel ==", Do("back"));
+			Assert.False(Engine.quit);
+			Assert.Contains("== MainMenu ==", Do("click No"));
+		}
+		Do("back", "back");
+		Assert.True(Engine.quit);
+	}
 }

@@ -93,11 +93,25 @@ public class PlaySceneTests : Player
 
 		Restart(("highscorePos1", 100000));
 		var screen = Do("click Play", "click Btn_Stage2", "lose");
-		Assert.Contains("== GameOver ==", screen);
+		Assert.InRange(Number("GameOverScore"), 3 * 80, 3 * 99);
+		Assert.Contains("BestScore: 100000", screen);
 		Assert.Equal(100000, PlayerPrefs.GetInt("highscorePos1"));
 		var board = Board();
 		Assert.Contains("Level: 1", Do("click GameOverReplay"));
 		Assert.False(board);
 		Assert.Contains("== MainMenu ==", Do("lose", "click GameOverHome"));
+	}
+
+	[Fact]
+	public void WinningLevelTenUnlocksTheFirstAchievement()
+	{
+		Restart(("TotalUnlockedStages", 10));
+		Do("click Play", "click Btn_Stage2", "win");
+		Assert.Equal(0, PlayerPrefs.GetInt("ach_1"));
+		Assert.Contains("CompletedLevel: 10", Do("click NextLevel", "win"));
+		Do("click CompletedHome", "click Achievements");
+		Assert.Equal(1, PlayerPrefs.GetInt("ach_1"));
+		Assert.Equal(0, PlayerPrefs.GetInt("ach_2"));
+		Assert.Contains("Achievements: achievement_1 100%", printed.ToString());
 	}
 }
