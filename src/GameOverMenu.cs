@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Game-over screen; only the top high-score slot is checked here, and the lower four are left
-/// unchanged.
+/// Game-over screen; only the top high-score slot is checked here, and a new best moves the table
+/// down one place.
 /// </summary>
 public class GameOverMenu : MonoBehaviour 
 {
@@ -19,10 +19,12 @@ public class GameOverMenu : MonoBehaviour
 		score    = ((PlayerPrefs.GetInt("SelectedLevel",1)+2)  * Random.Range(80, 100));
 
 		highScore=PlayerPrefs.GetInt("highscorePos1",0);
-		// Overwrites slot 1 without shifting the old best down, so the value it replaces is
-		// dropped from the table.
+		// Shifts slots 1..4 down one place before writing slot 1, so the old best stays in the
+		// table and only slot 5 drops off.
 		if(highScore < score)
 		{
+			for (int i = 5; i > 1; i--)
+				PlayerPrefs.SetInt("highscorePos"+i,PlayerPrefs.GetInt("highscorePos"+(i-1)));
 			highScore = score;
 			PlayerPrefs.SetInt("highscorePos1",highScore);
 		}
