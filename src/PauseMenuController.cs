@@ -12,16 +12,16 @@ public class PauseMenuController : MonoBehaviour
 		GameObject.Find("SoundManager").SendMessage("BtnPress_Sound",SendMessageOptions.DontRequireReceiver);
 
 		// Cancelling first stops repeated Resume taps from queuing several unpause calls.
-		CancelInvoke("MethodABC");
-		Invoke("MethodABC",0.5f);
+		CancelInvoke("Unpause");
+		Invoke("Unpause",0.5f);
 
-		// Destroying at 0.55 s, after the 0.5 s invoke, lets MethodABC run before this object goes
+		// Destroying at 0.55 s, after the 0.5 s invoke, lets Unpause run before this object goes
 		// away.
 		Destroy(this.gameObject, 0.55f);
 	}
-	void MethodABC()
+	void Unpause()
 	{
-		CancelInvoke("MethodABC");
+		CancelInvoke("Unpause");
 		GameObject.FindGameObjectWithTag("Controller").GetComponent<BubbleManager>().gamepaused = false;
 	}
 	
