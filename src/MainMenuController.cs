@@ -15,7 +15,7 @@ public class MainMenuController : MonoBehaviour
 
 	public	bool	isMainMenu;
 	private	bool	isSettingMenu;
-	private bool isHighScoreMennu;
+	private bool isHighScoreMenu;
 	private bool isLevelSelection;
 
 	public bool 	isExitMenu;
@@ -58,9 +58,9 @@ public class MainMenuController : MonoBehaviour
 				menu_MainMenu.SetActive(true);
 				menu_settings.SetActive(false);
 			}
-			if(isHighScoreMennu)
+			if(isHighScoreMenu)
 			{
-				isHighScoreMennu = false;
+				isHighScoreMenu = false;
 				isMainMenu = true;
 				GameObject.Find("SoundManager").SendMessage("BtnPress_Sound",SendMessageOptions.DontRequireReceiver);
 				menu_MainMenu.SetActive(true);
@@ -157,7 +157,7 @@ public class MainMenuController : MonoBehaviour
 
 	public	void BtnPressed_HighScore()
 	{
-		isHighScoreMennu = true;
+		isHighScoreMenu = true;
 		isMainMenu = false;
 		GameObject.Find("SoundManager").SendMessage("BtnPress_Sound",SendMessageOptions.DontRequireReceiver);
 		menu_MainMenu.SetActive(false);
@@ -187,7 +187,7 @@ public class MainMenuController : MonoBehaviour
 
 	public	void HighScore_Quit()
 	{
-		isHighScoreMennu = false;
+		isHighScoreMenu = false;
 		isMainMenu = true;
 		GameObject.Find("SoundManager").SendMessage("BtnPress_Sound",SendMessageOptions.DontRequireReceiver);
 		menu_MainMenu.SetActive(true);
