@@ -47,14 +47,14 @@ public class StageSelectionController : MonoBehaviour {
 			// Compares against the stored progress, not the shifted cursor; with 11 stored, page 1
 			// unlocks 8 to 11 and locks 12 to 15.
 			if((indexCount*8 + counter)>PlayerPrefs.GetInt("TotalUnlockedStages", 1)) {
-				_levelNo[counter].text = (string)i.ToString();
+				_levelNo[counter].text = i.ToString();
 				Debug.Log("indexCount : "+(indexCount+i));
 				_levelSprite[counter].spriteName = "level_locked";
 				// Disabling the collider stops NGUI from delivering clicks to a locked slot.
 				_levelSprite[counter].gameObject.collider.enabled = false;
 			}
 			else {
-				_levelNo[counter].text = (string)i.ToString();
+				_levelNo[counter].text = i.ToString();
 				
 			
 				_levelSprite[counter].spriteName = "level_box";
